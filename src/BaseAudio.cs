@@ -1,0 +1,41 @@
+using UnityEngine.UI;
+using UnityEngine;
+
+public class BaseAudio : MonoBehaviour 
+{
+	AudioSource AS01;
+	int FFF;
+	GameObject Base;
+	// Use this for initialization
+	void Start () 
+	{
+		// AudioMax is written here before it is read below, so the volume is always 0.5, never the
+		// fallback of 1.
+		PlayerPrefs.SetFloat("AudioMax",0.5f);
+		Base=GameObject.Find("ADS");
+		if(Base!=null)
+		{
+			AS01=Base.GetComponent<AudioSource>();
+			if(AS01!=null)
+			{
+				float AHA=PlayerPrefs.GetFloat("AudioMax",1f);
+	             AS01.volume = AHA;
+				FFF=0;
+				 FFF=PlayerPrefs.GetInt("AudioOpen",0);
+				 // An AudioOpen of 0 means music on; any other stored value stops it.
+				 if(FFF==0)
+				 {
+					 if(!AS01.isPlaying)
+					 {
+						 AS01.Play();
+					 }
+				 }
+				 else
+				 {
+					  AS01.Stop();
+				 }
+			}
+		}
+	}
+	
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class dontDel : MonoBehaviour
+{
+    void Start()
+    {
+
+
+        DontDestroyOnLoad(transform);
+
+    }
+
+
+}
