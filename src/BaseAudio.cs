@@ -9,9 +9,6 @@ public class BaseAudio : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		// AudioMax is written here before it is read below, so the volume is always 0.5, never the
-		// fallback of 1.
-		PlayerPrefs.SetFloat("AudioMax",0.5f);
 		Base=GameObject.Find("ADS");
 		if(Base!=null)
 		{

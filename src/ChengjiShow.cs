@@ -58,13 +58,9 @@ public class ChengjiShow : MonoBehaviour
 
 
 
-		// The saved Count goes up by one, then goes up by one more in memory only. A stored 4 is
-		// saved as 5 and sent as 6.
 		Count=PlayerPrefs.GetInt("Count",0);
 		Count=Count+1;
 		PlayerPrefs.SetInt("Count",Count);
-
-		Count=Count+1;
 
 
 		//读取当前成绩

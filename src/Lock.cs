@@ -37,7 +37,7 @@ public class Lock : MonoBehaviour {
 		//读取设备信息
 		PhoneInfo=SystemInfo.deviceUniqueIdentifier;
 		    Name = SystemInfo.deviceName;
-
+		StartCoroutine(WWW_1());
 	}
 	
 	/// <summary>
