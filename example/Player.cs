@@ -92,19 +92,16 @@ public static class Player
         move.Child0 = Make("Model", prefab.transform, typeof(Renderer)).transform;
         move.BaseMaterial = new Material();
         Engine.Prefab("Prafab/1", prefab);
-        foreach (var name in new[] { "Start", "Over", "Base", "Loading", "Test", "chengji" })
-        {
-            var build = typeof(Player).GetMethod(name, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+        foreach (var (name, build) in new (string, Action)[] { ("Start", Licence), ("Over", () => { }), ("Base", Base), ("Loading", Loading), ("Test", Test), ("chengji", chengji) })
             Engine.Scenes[name] = () =>
             {
                 Scene = name;
                 Console.WriteLine("scene " + name);
-                build?.Invoke(null, null);
+                build();
             };
-        }
     }
 
-    static void Start()
+    static void Licence()
     {
         Make("Lock", null, typeof(Lock));
         Make("WWWW", null, typeof(WWWW));
@@ -135,8 +132,6 @@ public static class Player
         Make("test", null, typeof(test));
         Make("Login", null, typeof(Login01));
     }
-
-    static void Over() { }
 
     static void Loading()
     {
