@@ -14,6 +14,8 @@ public static class Player
 {
     public static string Scene;
 
+    static Player() => Build();
+
     public static void Main(string[] args)
     {
         if (Environment.GetEnvironmentVariable("http_proxy") == null) HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:5080");
@@ -24,7 +26,6 @@ public static class Player
 
     public static void Start(string scene)
     {
-        if (Engine.Scenes.Count == 0) Build();
         Engine.Play(scene);
         Engine.Frame();
     }
