@@ -20,7 +20,6 @@ public class Login01 : MonoBehaviour
     {
         PhoneInfo = SystemInfo.deviceType.ToString();
         Name = SystemInfo.deviceModel;
-        Name = WWW.EscapeURL(Name);
         print(Name);
         print(SystemInfo.deviceType);
         FF = PlayerPrefs.GetInt("ID", 0);
@@ -225,15 +224,16 @@ public class Login01 : MonoBehaviour
         WWWForm form = new WWWForm();
         form.AddField("paw", "YOUR_PASSWORD");
         form.AddField("ID", FF);
+        form.AddField("AllTag", AllTag);
         form.AddField("NowTag", NowTag);
-        form.AddField("NowTag", NowTag);
-        form.AddField("NowTag", NowTag);
-        form.AddField("NowTag", NowTag);
-        form.AddField("NowTag", NowTag);
+        form.AddField("quanguoList", quanguoList);
+        form.AddField("onceBest", onceBest);
+        form.AddField("pass", pass);
+        form.AddField("passBest", passBest);
 
 
 
-        string url = "http://backup.calsano.example/Projects/Class/lajifenlei/GetAll.php";
+        string url = "http://backup.calsano.example/Projects/Class/lajifenlei/Update_list.php";
         WWW Get = new WWW(url, form);
         yield return Get;
 

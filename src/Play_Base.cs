@@ -50,7 +50,7 @@ public class Play_Base : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(0))   //鼠标检测
         {
-            if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId))
+            if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.touchCount > 0 ? Input.GetTouch(0).fingerId : -1))
             {
                 print("点到UI");
                 return;

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Http;
 using System.Text.Json;
 
@@ -101,14 +100,16 @@ namespace UnityEngine
 
     public struct Touch { public int fingerId; }
 
-    /// <summary>The keys and the tap of the current frame, as the host set them in Engine.</summary>
+    /// <summary>The keys and the tap of the current frame, as the host set them in Engine. This host
+    /// has no touchscreen: a tap is a mouse click.</summary>
     public static class Input
     {
         public static Vector3 mousePosition => Engine.tap ?? Vector3.zero;
         public static bool GetKeyDown(KeyCode key) => Engine.key == key;
         public static bool GetKeyUp(KeyCode key) => Engine.lastKey == key;
         public static bool GetMouseButtonDown(int button) => button == 0 && Engine.tap != null;
-        public static Touch GetTouch(int index) => Engine.tap != null ? new Touch { fingerId = index } : throw new ArgumentException("Index out of bounds.");
+        public static int touchCount => 0;
+        public static Touch GetTouch(int index) => throw new ArgumentException("Index out of bounds.");
     }
 
     /// <summary>A box of size around the object's position.</summary>
@@ -204,8 +205,6 @@ namespace UnityEngine
                 error = e.GetBaseException().Message;
             }
         }
-
-        public static string EscapeURL(string s) => WebUtility.UrlEncode(s);
     }
 }
 
