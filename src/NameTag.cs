@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 public class NameTag : MonoBehaviour {
-    Vector3 HgihPos;
+    Vector3 HighPos;
     Vector3 LowPos;
     public float H;
     public float L;
@@ -11,8 +11,8 @@ public class NameTag : MonoBehaviour {
     {
         Tshow.text = " ";
         isDown = true;
-        HgihPos = transform.localPosition;
-        HgihPos.y = H;
+        HighPos = transform.localPosition;
+        HighPos.y = H;
         LowPos = transform.localPosition;
         L = LowPos.y;
     }
@@ -33,7 +33,7 @@ public class NameTag : MonoBehaviour {
         { transform.localPosition = Vector3.Lerp(transform.localPosition, LowPos, 0.1f); }
         else
         {
-            transform.localPosition = Vector3.Lerp(transform.localPosition, HgihPos, 0.1f);
+            transform.localPosition = Vector3.Lerp(transform.localPosition, HighPos, 0.1f);
         }
 
     }

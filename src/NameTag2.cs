@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class NameTag2 : MonoBehaviour
 {
 
-    Vector3 HgihPos;
+    Vector3 HighPos;
     Vector3 LowPos;
     public float H;
     public float L;
@@ -15,8 +15,8 @@ public class NameTag2 : MonoBehaviour
     {
 
         isDown = true;
-        HgihPos = transform.localPosition;
-        HgihPos.x = H;
+        HighPos = transform.localPosition;
+        HighPos.x = H;
         LowPos = transform.localPosition;
         L = LowPos.x;
     }
@@ -39,7 +39,7 @@ public class NameTag2 : MonoBehaviour
         }
         else
         {
-            transform.localPosition = Vector3.Lerp(transform.localPosition, HgihPos, 0.04f);
+            transform.localPosition = Vector3.Lerp(transform.localPosition, HighPos, 0.04f);
         }
 
     }
