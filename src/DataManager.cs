@@ -25,9 +25,9 @@ public class DataManager : UnityEngine.MonoBehaviour {
 	/// </summary>
 	void Start () 
 	{
-    	 TextAsset asdwe = (TextAsset)Resources.Load("List03"); 
+    	 TextAsset ListText = (TextAsset)Resources.Load("List03"); 
     	 // Each line of List03 is one record with tab-separated fields; field 1 is the name shown.
-    	 namelist = asdwe.ToString().Split("\n"[0]);
+    	 namelist = ListText.ToString().Split("\n"[0]);
     	 namelist01 = namelist[0].Split("\t"[0]);
 
       RandomList=string.Empty;//实例化数组
