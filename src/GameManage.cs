@@ -165,7 +165,6 @@ public class GameManage : MonoBehaviour
 		AddTag.isOpen=true;//解除正确过后的点击
 		AS02.Stop();
 		// Random.Range(1,3) gives 1 or 2, so AC01[0] is left for the wrong-answer clip.
-		int aaa=Random.Range(1,3);
 		AS02.clip=AC01[Random.Range(1,3)];
 		AS02.Play();
 
