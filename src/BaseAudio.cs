@@ -15,8 +15,7 @@ public class BaseAudio : MonoBehaviour
 			AS01=Base.GetComponent<AudioSource>();
 			if(AS01!=null)
 			{
-				float AHA=PlayerPrefs.GetFloat("AudioMax",1f);
-	             AS01.volume = AHA;
+	             AS01.volume = PlayerPrefs.GetFloat("AudioMax",1f);
 				FFF=0;
 				 FFF=PlayerPrefs.GetInt("AudioOpen",0);
 				 // An AudioOpen of 0 means music on; any other stored value stops it.
