@@ -35,7 +35,7 @@ public class ChengjiShow : MonoBehaviour
 	admobdemo GDshow;
 
 	int Count;
-	GameObject Gjet;
+	GameObject Base;
 	AudioSource AS01;
 	/// <summary>
 	/// Runs once per visit to the results scene, so AllTag and Count grow by one game each time the
@@ -45,11 +45,10 @@ public class ChengjiShow : MonoBehaviour
 	{
 		AS01=GetComponent<AudioSource>();
 		quanguoListB=0;
-		GameObject HH=GameObject.Find("ADS");
-		if(HH!=null)
+		Base=GameObject.Find("ADS");
+		if(Base!=null)
 		{
-			    Gjet=HH;
-				GDshow=HH.GetComponent<admobdemo>();
+				GDshow=Base.GetComponent<admobdemo>();
 		}
 		// The previous national rank is read before the request replaces it, so the rank change
 		// can be shown.
@@ -115,9 +114,9 @@ public class ChengjiShow : MonoBehaviour
 	}
 	public void ButtonDown()
 	{
-		// Gjet and GDshow are set only when an "ADS" object existed at Start. The music is stopped
+		// Base and GDshow are set only when an "ADS" object existed at Start. The music is stopped
 		// before the video ad.
-		Gjet.GetComponent<AudioSource>().Stop();
+		Base.GetComponent<AudioSource>().Stop();
 		GDshow.ShowVideo();
 	} 
 	void nextlevel()
