@@ -69,7 +69,7 @@ public class Login01 : MonoBehaviour
         if (!string.IsNullOrEmpty(GetID.error))
         {
             print("第一次联网失败");
-            Invoke("repaly", 5);
+            Invoke("replay", 5);
             yield break;
 
         }
@@ -89,7 +89,7 @@ public class Login01 : MonoBehaviour
             catch
             {
                 print("第一次联网失败ID数据解析失败");
-                Invoke("repaly", 5);
+                Invoke("replay", 5);
             }
 
         }
@@ -97,7 +97,7 @@ public class Login01 : MonoBehaviour
 
 
     }
-    void repaly()
+    void replay()
     {
         print("第一次联网失败,尝试重连");
         StartCoroutine(One01());
